@@ -108,7 +108,8 @@ namespace QUARIMEX.ShareIt.Util
                 return string.Empty;
 
             var siteNames = string.Empty;
-            foreach (var sms in socialMediaSites)
+            // Null entries, for stored names missing from the site file, are left out.
+            foreach (var sms in socialMediaSites.Where(s => s != null))
                 siteNames += string.Format("{0},", sms.Name);
 
             return siteNames;
