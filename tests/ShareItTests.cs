@@ -37,13 +37,15 @@ namespace QUARIMEX.ShareIt.Tests
         }
 
         [Fact]
-        public void Save_NoSiteChosen_KeepsThePreviousValue()
+        public void Save_NoSiteChosen_ClearsTheSites()
         {
             this.site.Save("Twitter,", "3");
             var edit = this.site.Save(string.Empty, "5");
 
-            Assert.Equal(new[] { "Twitter" }, ExampleSite.Sites(edit, "shareit-active"));
-            Assert.Matches("value=\"3\"[^>]*txtIconCount", edit);
+            Assert.Empty(ExampleSite.Sites(edit, "shareit-active"));
+            Assert.Equal(5, ExampleSite.Sites(edit, "shareit-available").Count);
+            Assert.Matches("value=\"5\"[^>]*txtIconCount", edit);
+            Assert.Empty(ExampleSite.Links(this.site.Get("/Default.aspx")));
         }
 
         [Fact]

@@ -65,7 +65,6 @@ namespace QUARIMEX.ShareIt.Property
         public override void ApplyEditChanges()
         {
             var xml = new XElement("sites");
-            var addItem = false;
             foreach (string socialMediaSite in this._shareItEditControl.Value.Split(','))
             {
                 // Splitting "a,b," ends with an empty part; stopping there drops the trailing
@@ -74,15 +73,12 @@ namespace QUARIMEX.ShareIt.Property
                     break;
 
                 xml.Add(new XElement("sitename", socialMediaSite));
-                addItem = true;
             }
 
             xml.Add(new XElement("count", this._shareItEditControl.NumberOfIconsToShow));
 
-            // The value is saved only when at least one site is chosen. With none, the previous
-            // value, count included, is kept.
-            if (addItem)
-                SetValue(xml);
+            // Saved also with no site chosen, so the editor can clear the list.
+            SetValue(xml);
         }
 
         /// <summary>
