@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Web;
+using QUARIMEX.ShareIt.Util;
 using Xunit;
 
 namespace QUARIMEX.ShareIt.Tests
@@ -93,6 +94,7 @@ namespace QUARIMEX.ShareIt.Tests
 
             Assert.Equal(new[] { false, false }, ExampleSite.Links(view).Select(m => m.Groups["hidden"].Success));
             Assert.DoesNotContain("showmore", view);
+            Assert.Null(Helper.GetNumberOfIconsToShow("<sites><sitename>Facebook</sitename></sites>"));
         }
 
         [Fact]

@@ -125,8 +125,9 @@ namespace QUARIMEX.ShareIt.Util
                 return null;
 
             var sitenames = xDoc.Descendants("count").Select(count => (string)count);
-            // The first count element wins; the value stays a string and is parsed by the caller.
-            var result = sitenames.First();
+            // The first count element wins, null when there is none; the value stays a string and
+            // is parsed by the caller.
+            var result = sitenames.FirstOrDefault();
 
             return result;
         }
