@@ -50,11 +50,11 @@ namespace QUARIMEX.ShareIt.Units
                 return;
 
             // The show-more script and link are only needed when some icons start hidden, and
-            // icons are hidden only when the count is positive.
-            if (NumberOfIconsToShow > 0)
+            // icons are hidden only when the count is positive and below the number of sites.
+            if (NumberOfIconsToShow > 0 && ActiveSocialMediaSites.Count > NumberOfIconsToShow)
                 AddShareItClientScripts();
 
-            if (NumberOfIconsToShow > 0)
+            if (NumberOfIconsToShow > 0 && ActiveSocialMediaSites.Count > NumberOfIconsToShow)
             {
                 this.lnkShowMore.Visible = true;
                 this.lnkShowMore.Text = Translate("/shareit/showmore");
@@ -108,8 +108,8 @@ namespace QUARIMEX.ShareIt.Units
             if (!Page.ClientScript.IsClientScriptIncludeRegistered("jquery"))
                 Page.ClientScript.RegisterClientScriptInclude("jquery", "//ajax.googleapis.com/ajax/libs/jquery/1.3.2/jquery.min.js");
 
-            if (!Page.ClientScript.IsClientScriptBlockRegistered("shareit"))
-                Page.ClientScript.RegisterClientScriptBlock(typeof(ShareItView), "shareit", "$(function() {$('#" + this.PropertyName + "> .showmore').click(function() {$('#" + this.PropertyName + " li.hidden').removeClass('hidden');$(this).hide();return false;});});", true);
+            if (!Page.ClientScript.IsClientScriptBlockRegistered(typeof(ShareItView), "shareit" + this.PropertyName))
+                Page.ClientScript.RegisterClientScriptBlock(typeof(ShareItView), "shareit" + this.PropertyName, "$(function() {$('#" + this.PropertyName + "> .showmore').click(function() {$('#" + this.PropertyName + " li.hidden').removeClass('hidden');$(this).hide();return false;});});", true);
         }
     }
 }
