@@ -103,7 +103,7 @@ namespace QUARIMEX.ShareIt.Tests
             this.site.Save("Twitter,", "0");
             var link = ExampleSite.Links(this.site.Get("/Default.aspx?id=3&epslanguage=sv&campaign=spring")).Single();
 
-            Assert.StartsWith("https://twitter.com/intent/tweet?url=" + this.site.Address + "/Default.aspx?campaign=spring&text=", HttpUtility.HtmlDecode(link.Groups["href"].Value));
+            Assert.StartsWith("https://twitter.com/intent/tweet?url=" + this.site.Address + "/Default.aspx?campaign=spring&text=", Uri.UnescapeDataString(HttpUtility.HtmlDecode(link.Groups["href"].Value)));
         }
     }
 }

@@ -150,7 +150,7 @@ namespace QUARIMEX.ShareIt.Util
             // The intro is stripped of HTML and passed with a limit of 100 to the indexer. A
             // missing MainIntro becomes empty text instead of null.
             var mainIntroAsText = TextIndexer.StripHtml((page["MainIntro"] as string) ?? string.Empty, 100);
-            return HttpUtility.UrlPathEncode(string.Format(socialMediaSiteUrl, url, page.PageName, mainIntroAsText));
+            return HttpUtility.UrlPathEncode(string.Format(socialMediaSiteUrl, Uri.EscapeDataString(url), Uri.EscapeDataString(page.PageName), Uri.EscapeDataString(mainIntroAsText)));
         }
 
         /// <summary>
