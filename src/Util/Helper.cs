@@ -124,12 +124,10 @@ namespace QUARIMEX.ShareIt.Util
             if (xDoc.Element("sites") == null || xDoc.Descendants("count") == null)
                 return null;
 
-            var sitenames = xDoc.Descendants("count").Select(count => (string)count);
+            var counts = xDoc.Descendants("count").Select(count => (string)count);
             // The first count element wins, null when there is none; the value stays a string and
             // is parsed by the caller.
-            var result = sitenames.FirstOrDefault();
-
-            return result;
+            return counts.FirstOrDefault();
         }
 
         /// <summary>
