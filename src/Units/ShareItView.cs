@@ -92,10 +92,10 @@ namespace QUARIMEX.ShareIt.Units
             if (NumberOfIconsToShow > 0 && (index + 1) > NumberOfIconsToShow)
                 hiddenClass = "class=\"hidden\"";
 
-            var strShareonString = string.Format("{0} {1}", Translate("/shareit/shareon"), socialMediaSite.Name);
+            var shareOnTitle = string.Format("{0} {1}", Translate("/shareit/shareon"), socialMediaSite.Name);
             // Only the share URL is attribute-encoded. CssClass, the title text and Name are
             // written into the markup as they are.
-            return string.Format("<li {4}><a href=\"{0}\" class=\"{1}\" title=\"{2}\" target=\"_blank\">{3}</a></li>", HttpUtility.HtmlAttributeEncode(Helper.BuildUrl(socialMediaSite.Url, this.CurrentPage)), socialMediaSite.CssClass, strShareonString, socialMediaSite.Name, hiddenClass);
+            return string.Format("<li {4}><a href=\"{0}\" class=\"{1}\" title=\"{2}\" target=\"_blank\">{3}</a></li>", HttpUtility.HtmlAttributeEncode(Helper.BuildUrl(socialMediaSite.Url, this.CurrentPage)), socialMediaSite.CssClass, shareOnTitle, socialMediaSite.Name, hiddenClass);
         }
 
         /// <summary>
