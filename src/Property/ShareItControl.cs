@@ -93,11 +93,11 @@ namespace QUARIMEX.ShareIt.Property
             shareItView.PropertyName = this.Name;
             shareItView.ActiveSocialMediaSites = Helper.GetActiveSocialMediaSites(this.ToString());
             var countAsString = Helper.GetNumberOfIconsToShow(this.ToString());
-            var nums = 0;
-            // TryParse leaves nums at 0 for null or non-numeric text, and 0 means show all icons
+            var count = 0;
+            // TryParse leaves count at 0 for null or non-numeric text, and 0 means show all icons
             // with no show-more link.
-            int.TryParse(countAsString, out nums);
-            shareItView.NumberOfIconsToShow = nums;
+            int.TryParse(countAsString, out count);
+            shareItView.NumberOfIconsToShow = count;
 
             this.Controls.Add(shareItView);
         }
