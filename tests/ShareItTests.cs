@@ -7,7 +7,7 @@ using Xunit;
 namespace QUARIMEX.ShareIt.Tests
 {
     /// <summary>
-    /// The jobs of the ShareIt property, run through the example site as an editor and a visitor use it.
+    /// What the ShareIt property does, run through the example site as an editor and a visitor use it.
     /// </summary>
     public class ShareItTests
     {
